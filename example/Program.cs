@@ -12,6 +12,7 @@ public class Program
         Time.time = 0;
         new GameObject("GoalButton").AddComponent<UIPanelTab>();
         new GameObject("RhinoSceneButton").AddComponent<UIPanelTab>();
+        new GameObject("NewQuestButton").AddComponent<UIPanelTab>();
         new GameObject("GeneralInputBlocker");
         GameObject entities = new GameObject("Entities");
         entities.tag = "Entities";
@@ -62,6 +63,7 @@ public class Program
             case "next": quest.NextRhinoFact(); break;
             case "close": quest.CloseClicked(); break;
             case "goal": quest.OpenRealQuestWindow(); break;
+            case "newquest": GameObject.Find("NewQuestButton").GetComponent<UIPanelTab>().SendPointer(POINTER_INFO.INPUT_EVENT.RELEASE); break;
             case "move": GameObject.Find(words[1]).transform.position = new Vector3(float.Parse(words[2]), float.Parse(words[3]), float.Parse(words[4])); break;
         }
         Send("Update");

@@ -31,6 +31,9 @@ public class NewQuestWindow : MonoBehaviour
         _nextBtn = this.transform.Find("NextBtn").GetComponent<UIActionBtn>();
         _newQuestTitles = new List<string>();
         this.entityParent = GameObject.FindGameObjectWithTag("Entities").GetComponent<EntityParent>();
+        _newQuestButton = GameObject.Find("NewQuestButton").GetComponent<UIPanelTab>();
+        _newQuestButton.AddInputDelegate(NewQuestClicked);
+        _newQuestTitles.Add(entityParent.localizer.GetText("NewQuestTitle"));
         _windowViewed = true;
         FactsViewed = 0;
     }
@@ -65,7 +68,6 @@ public void CloseClicked()
             if (ptr.evt == POINTER_INFO.INPUT_EVENT.RELEASE)
             {
                _windowViewed = true;
-                // Throws if _newQuestTitles is empty, since Start creates it with no entries.
                 _windowLabel.Text = _newQuestTitles[0];
                 
                 // Each release moves the quest button another 100 units down.

@@ -96,4 +96,18 @@ public class GameTests
             Assert.NotEqual("RhinoFact" + fact, entityParent.localizer.GetText("RhinoFact" + fact));
         }
     }
+
+    [Fact]
+    public void NewQuestReleaseShowsTheTitleAndMovesTheQuestButtonDown()
+    {
+        Transform questButton = entityParent.GoalBtn.transform;
+        GameObject.Find("NewQuestButton").GetComponent<UIPanelTab>().SendPointer(POINTER_INFO.INPUT_EVENT.PRESS);
+        Assert.Null(quest._windowLabel.Text);
+        Assert.Equal(0, questButton.position.y);
+        Frame("newquest", 0);
+        Assert.Equal("A new quest", quest._windowLabel.Text);
+        Assert.Equal(-100, questButton.position.y);
+        Frame("newquest", 0);
+        Assert.Equal(-200, questButton.position.y);
+    }
 }
