@@ -22,12 +22,13 @@ public class SaveAndLoad : MonoBehaviour
 
     public void LoadFromSlot(int slot)
     {
-        if (!File.Exists(SlotPath(slot)))
+        string path = SlotPath(slot);
+        if (!File.Exists(path))
         {
             Debug.Log("Slot " + slot + " is empty");
             return;
         }
-        foreach (string line in File.ReadAllLines(SlotPath(slot)))
+        foreach (string line in File.ReadAllLines(path))
         {
             string[] values = line.Split(';');
             transform.Find(values[0]).position = new Vector3(float.Parse(values[1]), float.Parse(values[2]), float.Parse(values[3]));
