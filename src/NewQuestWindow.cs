@@ -48,9 +48,9 @@ public class NewQuestWindow : MonoBehaviour
         entityParent.audioManager.Play("UI/wav/button");
                 // The int overload of Random.Range excludes its upper bound, so this picks 1 to 44
                 // and reads keys "RhinoFact1" to "RhinoFact44".
-                int Quest = Random.Range(1,45);
+                int fact = Random.Range(1,45);
                 _windowLabel.Text = entityParent.localizer.GetText("RhinoFactHeader");
-                _questDescription.Text = entityParent.localizer.GetText("RhonoFactDefault") + "\n" + entityParent.localizer.GetText("RhinoFact" + Quest);
+                _questDescription.Text = entityParent.localizer.GetText("RhonoFactDefault") + "\n" + entityParent.localizer.GetText("RhinoFact" + fact);
                 current++;
                 FactsViewed++;
     }
@@ -94,9 +94,9 @@ public void CloseClicked()
                 FactsViewed = 1;
                 // Same 1 to 44 range as NextRhinoFact; both places must change together if facts
                 // are added.
-                int Quest = Random.Range(1,45);
+                int fact = Random.Range(1,45);
                 _windowLabel.Text = entityParent.localizer.GetText("RhinoFactHeader");
-                _questDescription.Text = entityParent.localizer.GetText("RhonoFactDefault") + "\n" + entityParent.localizer.GetText("RhinoFact" + Quest);
+                _questDescription.Text = entityParent.localizer.GetText("RhonoFactDefault") + "\n" + entityParent.localizer.GetText("RhinoFact" + fact);
                 current++;
                 _rhinoSceneButton.Value = true;
                 _nextBtn.gameObject.SetActive(true);
